@@ -39,12 +39,13 @@ public class DestroyOnDeviceClassOrSlower : MonoBehaviour
     }
 
     /// <summary>
-    /// Only unsubscribes itself, so it runs at most once.
+    /// Unsubscribes itself, so it runs at most once, then waits for the device class.
     /// </summary>
     void HandleGameManagerAwake()
     {
         Debug.Log("HandleGameManagerAwake");
         GameManager.InstanceInit -= HandleGameManagerAwake;
+        DevicePerformance.Instance.PerformanceInitialized += HandlePerformanceInitialized;
     }
 
     void HandlePerformanceInitialized()

@@ -1,0 +1,5 @@
+public interface IInterstitialTracking
+{
+    event AdActionString InterstitialClickedEvent;
+    event AdActionString InterstitialDisplayEvent;
+}

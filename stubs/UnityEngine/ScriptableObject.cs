@@ -1,0 +1,7 @@
+// Plain stand-in for Unity's ScriptableObject.
+namespace UnityEngine
+{
+    public class ScriptableObject : Object
+    {
+    }
+}

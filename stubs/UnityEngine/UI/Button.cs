@@ -1,0 +1,7 @@
+// Plain stand-in for Unity's UI Button.
+namespace UnityEngine.UI
+{
+    public class Button : Component
+    {
+    }
+}
