@@ -146,6 +146,14 @@ public class NativeAdProvider : MonoBehaviour, IProvider, IAdsProvider, ICachedI
             loadingInProgress = true;
         };
 
+        nativeAd.NativeAdDidFailWithError = (string error) =>
+        {
+            if (InterstitialCachedFailEvent != null)
+            {
+                InterstitialCachedFailEvent.Invoke("NativeAdInterstitial");
+            }
+        };
+
         nativeAd.LoadAd();
     }
 
@@ -203,7 +211,7 @@ public class NativeAdProvider : MonoBehaviour, IProvider, IAdsProvider, ICachedI
 
         variantManager.Show();
 
-        // These callbacks are set only in ShowAd, so they report events from display onward.
+        // These callbacks report events from display onward; a failure then counts as an ad fail.
         nativeAd.NativeAdDidFailWithError = (string error) =>
         {
             loadingInProgress = false;

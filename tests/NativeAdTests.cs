@@ -19,6 +19,7 @@ public class NativeAdTests
         Resources.Add("PluginManager/NativeAd", Program.NativeAdPrefab());
         provider = new GameObject("Provider").AddComponent<NativeAdProvider>();
         provider.InterstitialCachedSuccessfulEvent += name => events.Add("cached");
+        provider.InterstitialCachedFailEvent += name => events.Add("cache failed");
         provider.TouchesDisableEvent += () => events.Add("touches off");
         provider.InterstitialDisplayEvent += name => events.Add("display");
         provider.InterstitialClickedEvent += name => events.Add("click");
@@ -69,7 +70,7 @@ public class NativeAdTests
         PlayerLoop.RunFrame();
 
         Assert.False(provider.IsInterstitialCached());
-        Assert.Empty(events);
+        Assert.Equal(new[] { "cache failed" }, events);
     }
 
     [Fact]
