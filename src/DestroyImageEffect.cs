@@ -25,15 +25,15 @@ public class DestroyImageEffect : MonoBehaviour
         {
             Destroy(gameObject.GetComponent<SunShafts>());
 			// Raises the first light found by 0.2 when sun shafts are removed.
-			Light l = FindObjectOfType<Light>();
-			if (l)
+			Light light = FindObjectOfType<Light>();
+			if (light)
 			{
-				l.intensity += 0.2f;
+				light.intensity += 0.2f;
 			}
         }
         else
         {
-            gameObject.GetComponent<SunShafts>().sunTransform = ((Component)FindObjectOfType<Light>()).transform;
+            gameObject.GetComponent<SunShafts>().sunTransform = FindObjectOfType<Light>().transform;
         }
 
         if (!PerformanceHelper.Instance.bloom)
