@@ -13,7 +13,7 @@ public class NativeAdProvider : MonoBehaviour, IProvider, IAdsProvider, ICachedI
 
     bool isAdShow;
     NativeAd nativeAd;
-    bool addLoaded;
+    bool adLoaded;
     string placementId = null;
     bool loadingInProgress = false;
 
@@ -88,7 +88,7 @@ public class NativeAdProvider : MonoBehaviour, IProvider, IAdsProvider, ICachedI
     /// </summary>
     public void CloseAd()
     {
-        addLoaded = false;
+        adLoaded = false;
         variantManager.Hide();
         DestroyImmediate(nativeAd.CoverImage);
         DestroyImmediate(nativeAd.IconImage);
@@ -161,7 +161,7 @@ public class NativeAdProvider : MonoBehaviour, IProvider, IAdsProvider, ICachedI
     {
         if (loadingInProgress)
         {
-            addLoaded = true;
+            adLoaded = true;
             loadingInProgress = false;
 
             if (PMLogger.DEBUG)
@@ -179,7 +179,7 @@ public class NativeAdProvider : MonoBehaviour, IProvider, IAdsProvider, ICachedI
     public bool IsInterstitialCached()
     {
         // The ad counts as cached only if both images have loaded, not just the flag.
-        if (!addLoaded || nativeAd == null || nativeAd.CoverImage == null || nativeAd.IconImage == null)
+        if (!adLoaded || nativeAd == null || nativeAd.CoverImage == null || nativeAd.IconImage == null)
         {
             return false;
         }
@@ -194,7 +194,7 @@ public class NativeAdProvider : MonoBehaviour, IProvider, IAdsProvider, ICachedI
             PMLogger.Log("NAP SHOW START");
         }
 
-        if (!addLoaded || nativeAd.CoverImage == null || nativeAd.IconImage == null)
+        if (!adLoaded || nativeAd.CoverImage == null || nativeAd.IconImage == null)
         {
             if (PMLogger.DEBUG)
             {
@@ -237,7 +237,7 @@ public class NativeAdProvider : MonoBehaviour, IProvider, IAdsProvider, ICachedI
         isAdShow = true;
         // Clearing the flag stops the same ad from being shown twice, so the next show needs a new
         // CacheInterstitial.
-        addLoaded = false;
+        adLoaded = false;
 
         // Touches stay off until OnEndOfAd turns them back on.
         if (TouchesDisableEvent != null)
