@@ -49,18 +49,18 @@ public class Program
         PlayerLoop.RunFrame();
         gameManager.SendMessage("OnLevelWasLoaded", 1);
 
-        Console.WriteLine("Job 1, birds: 10 -> " + flock._childAmount + ", update divisor " + flock._updateDivisor);
-        Console.WriteLine("Job 2, camera's effects after the level load: " + Effects(camera));
-        Console.WriteLine("Job 3, slow camera's effects at start: " + Effects(slowCamera) + "; light " + light.intensity);
-        Console.WriteLine("Job 4, objects left: made before GameManager " + (bool)early + ", made after " + (bool)late);
-        Console.WriteLine("Job 5, device class: " + DevicePerformance.Instance.PerformanceClass);
+        Console.WriteLine("Birds: 10 -> " + flock._childAmount + ", update divisor " + flock._updateDivisor);
+        Console.WriteLine("Camera's effects after the level load: " + Effects(camera));
+        Console.WriteLine("Slow camera's effects at start: " + Effects(slowCamera) + "; light " + light.intensity);
+        Console.WriteLine("Objects left: made before GameManager " + (bool)early + ", made after " + (bool)late);
+        Console.WriteLine("Device class: " + DevicePerformance.Instance.PerformanceClass);
 
         PlayNativeAd();
 
         var definition = new PluginDefinition { name = "NativeAd" };
         definition.supportedPlatforms.Add(Platform.iOS);
         definition.supportedPlatforms.Add(Platform.Android);
-        Console.WriteLine("Job 7, " + definition.name + " in " + Constants.pluginsConfigNameWithExtension + " for " + definition.supportedPlatforms.ListToDelimitedString());
+        Console.WriteLine("Plug-in " + definition.name + " in " + Constants.pluginsConfigNameWithExtension + " for " + definition.supportedPlatforms.ListToDelimitedString());
     }
 
     static string Effects(GameObject camera)
@@ -76,12 +76,12 @@ public class Program
         Resources.Add("PluginManager/NativeAd", NativeAdPrefab());
 
         var provider = new GameObject("NativeAdProvider").AddComponent<NativeAdProvider>();
-        provider.InterstitialCachedSuccessfulEvent += name => Console.WriteLine("Job 6, cached " + name);
-        provider.TouchesDisableEvent += () => Console.WriteLine("Job 6, touches off");
-        provider.InterstitialDisplayEvent += name => Console.WriteLine("Job 6, displayed");
-        provider.InterstitialClickedEvent += name => Console.WriteLine("Job 6, clicked");
-        provider.EndOfAdEvent += () => Console.WriteLine("Job 6, end of ad");
-        provider.TouchesEnableEvent += () => Console.WriteLine("Job 6, touches on");
+        provider.InterstitialCachedSuccessfulEvent += name => Console.WriteLine("Ad cached " + name);
+        provider.TouchesDisableEvent += () => Console.WriteLine("Touches off");
+        provider.InterstitialDisplayEvent += name => Console.WriteLine("Ad displayed");
+        provider.InterstitialClickedEvent += name => Console.WriteLine("Ad clicked");
+        provider.EndOfAdEvent += () => Console.WriteLine("End of ad");
+        provider.TouchesEnableEvent += () => Console.WriteLine("Touches on");
 
         provider.Initialize(new GameObject("Ads").transform, new[] { "placement" });
         provider.CacheInterstitial("default");
@@ -90,11 +90,11 @@ public class Program
 
         var manager = UnityEngine.Object.FindObjectOfType<NativeAdVariantManager>();
         var size = manager.background.GetComponent<RectTransform>().sizeDelta;
-        Console.WriteLine(string.Join(" / ", "Job 6, shown: " + manager.title.text, manager.socialContext.text, manager.callToAction.text, manager.icon.sprite.name, manager.image.sprite.name, size.x + "x" + size.y));
+        Console.WriteLine(string.Join(" / ", "Ad shown: " + manager.title.text, manager.socialContext.text, manager.callToAction.text, manager.icon.sprite.name, manager.image.sprite.name, size.x + "x" + size.y));
         NativeAd.LogImpression(manager.button);
         NativeAd.Click(manager.button);
         manager.CloseButtonPressed();
-        Console.WriteLine("Job 6, shown again without a new cache: " + provider.ShowAd("default"));
+        Console.WriteLine("Ad shown again without a new cache: " + provider.ShowAd("default"));
     }
 
     /// <summary>
